@@ -1,0 +1,12 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace GarnoVel.ViewModels
+{
+    /// <summary>
+    /// ConfigViewModel
+    /// </summary>
+    internal class ConfigViewModel : ObservableObject
+    {
+        public ConfigViewModel() { }
+    }
+}

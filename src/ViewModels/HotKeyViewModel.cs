@@ -1,0 +1,10 @@
+namespace GarnoVel.ViewModels
+{
+    /// <summary>
+    /// HotKeyViewModel
+    /// </summary>
+    public class HotKeyViewModel
+    {
+        public HotKeyViewModel() { }
+    }
+}
