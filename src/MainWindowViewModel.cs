@@ -134,6 +134,7 @@ namespace GarnoVel
             NotificationVM = new NotificationViewModel(this);
             SystemVM = new SystemViewModel();
             HotKeyVM = new HotKeyViewModel();
+            MouseVM = new MouseViewModel();
             BackupVM = new BackupViewModel(this);
             _windowService = windowService;
 
@@ -158,7 +159,7 @@ namespace GarnoVel
 
         public void UpdateCurrentState()
         {
-            (InfoWindow.DataContext as InfoWindowViewModel).RefreshCurrentState();
+            (InfoWindow?.DataContext as InfoWindowViewModel)?.RefreshCurrentState();
         }
 
         public void LazyInitialize()

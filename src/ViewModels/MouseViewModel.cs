@@ -20,6 +20,7 @@ namespace GarnoVel.ViewModels
 
         public MouseViewModel()
         {
+            MouseBeaconCommand = new RelayCommand<string>(MouseBeaconCommand_Function);
             _timerMouseBeacon = new DispatcherTimer();
             _timerMouseBeacon.Interval = TimeSpan.FromSeconds(5);
             _timerMouseBeacon.Tick += (sender, args) => { MouseBeaconFunction(); };

@@ -1,0 +1,10 @@
+namespace GarnoVel.Interfaces
+{
+    /// <summary>
+    /// Opens the process selector
+    /// </summary>
+    public interface IWindowService
+    {
+        void ShowWindow();
+    }
+}
