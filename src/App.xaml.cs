@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 using GarnoVel.Helpers;
@@ -17,6 +18,8 @@ namespace GarnoVel
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
             if (DuplicateInstanceDetector.Run())
             {
                 Duplicated = true;
