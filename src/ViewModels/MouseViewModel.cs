@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using GarnoVel.Defines;
 using System;
 using System.Windows.Threading;
 using static GarnoVel.Utils.WinApi;
@@ -22,7 +23,7 @@ namespace GarnoVel.ViewModels
         {
             MouseBeaconCommand = new RelayCommand<string>(MouseBeaconCommand_Function);
             _timerMouseBeacon = new DispatcherTimer();
-            _timerMouseBeacon.Interval = TimeSpan.FromSeconds(5);
+            _timerMouseBeacon.Interval = TimeSpan.FromSeconds(Def.MouseBeaconInterval);
             _timerMouseBeacon.Tick += (sender, args) => { MouseBeaconFunction(); };
         }
 
