@@ -106,7 +106,7 @@ namespace GarnoVel.ViewModels
         {
             try
             {
-                JsonHelper.Save("Config.Backup.json", InfoList);
+                JsonHelper.Save(Def.Config.Backup, InfoList);
                 return true;
             }
             catch (Exception ex)
@@ -120,14 +120,14 @@ namespace GarnoVel.ViewModels
         {
             try
             {
-                if (File.Exists("Config.Backup.json") == false)
+                if (File.Exists(Def.Config.Backup) == false)
                 {
                     MessageBox.Show("Config.Backup.json file not found.", Name);
                     return false;
                 }
 
                 InfoList.Clear();
-                InfoList = JsonHelper.Load<ObservableCollection<BackupInfo>>("Config.Backup.json");
+                InfoList = JsonHelper.Load<ObservableCollection<BackupInfo>>(Def.Config.Backup);
                 if (InfoList == null)
                 {
                     MessageBox.Show("Config.Backup.json loading failed", Name);

@@ -25,7 +25,7 @@ namespace GarnoVel.ViewModels
             {
                 SetProperty(ref _capsLock, value, "CapsLock");
                 
-                Save("Config.Notification.json");
+                Save(Def.Config.Notification);
             }
         }
 
@@ -37,7 +37,7 @@ namespace GarnoVel.ViewModels
             {
                 SetProperty(ref _numLock, value, "NumLock");
                
-                Save("Config.Notification.json");
+                Save(Def.Config.Notification);
             }
         }
 
@@ -49,7 +49,7 @@ namespace GarnoVel.ViewModels
             {
                 SetProperty(ref _scrollLock, value, "ScrollLock");
 
-                Save("Config.Notification.json");
+                Save(Def.Config.Notification);
             }
         }
 
@@ -61,7 +61,7 @@ namespace GarnoVel.ViewModels
             {
                 SetProperty(ref _infoWindowShow, value, "InfoWindowShow");
 
-                Save("Config.Notification.json");
+                Save(Def.Config.Notification);
                 _mvm.ShowInfoWindow(value);
             }
         }
@@ -77,7 +77,7 @@ namespace GarnoVel.ViewModels
             _keyboardHook.SetHook();
             _keyboardHook.KeyPressed += OnKeyPressed;
 
-            Load("Config.Notification.json");
+            Load(Def.Config.Notification);
         }
 
         private void OnKeyPressed(object sender, int vkCode)

@@ -29,7 +29,7 @@ namespace GarnoVel.ViewModels
             set
             {
                 SetProperty(ref _preventScreenSaver, value, "PreventScreenSaver");
-                Save("Config.System.json");
+                Save(Def.Config.System);
                 if (value)
                     _pss.Start();
                 else
@@ -41,7 +41,7 @@ namespace GarnoVel.ViewModels
 
         public SystemViewModel()
         {
-            Load("Config.System.json");
+            Load(Def.Config.System);
             UpdateSystemInfo();
         }
 
